@@ -517,11 +517,11 @@ namespace MRC
             if (toogleActive(B_CTRL_ONLINE) == false)
             {
                 initializeFlightPanel();
+                LogEntry.Add("AUTO NAV enabled");
             }
             else
 			{
 				disableFlightPanel();
-				LogEntry.Add("AUTO NAV enabled");
 			}
         }
 
