@@ -6,6 +6,8 @@ using System.Windows.Shapes;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Threading;
+using System.Configuration;
+using System.Net.Sockets;
 
 
 namespace MRC
@@ -129,6 +131,39 @@ namespace MRC
 		/// </summary>
 		private void TSensData ()
 		{
+			// Address of MRC Control as set in App.config
+			TcpClient client;
+			try
+			{
+				client = new TcpClient(ConfigurationManager.AppSettings["MRCControlHost"], int.Parse(ConfigurationManager.AppSettings["MRCControlPort"]));
+			}
+			catch (SocketException)
+			{
+				LogEntry.Add("MRC Control not reachable.");
+				return;
+			}
+			
+			// Each line holds eight readings: Temp;Height;GyroX;GyroY;GyroZ;AccX;AccY;AccZ
+			TextBox[] sensorBoxes = new TextBox[] {SensorBox_Temp, SensorBox_Height, SensorBox_GyroX, SensorBox_GyroY, SensorBox_GyroZ, SensorBox_AccX, SensorBox_AccY, SensorBox_AccZ};
+			System.IO.StreamReader reader = new System.IO.StreamReader(client.GetStream());
+			string line;
+			while ((line = reader.ReadLine()) != null)
+			{
+				string[] values = line.Split(';');
+				if (values.Length != sensorBoxes.Length)
+				{
+					LogEntry.Add("Invalid sensor data: " + line);
+					continue;
+				}
+				// The boxes belong to the window's thread, so they are written there.
+				Dispatcher.BeginInvoke(new Action(() =>
+				{
+					for (int i = 0; i < sensorBoxes.Length; i++)
+						sensorBoxes[i].Text = values[i];
+				}));
+			}
+			client.Close();
+			LogEntry.Add("Connection to MRC Control closed.");
 		}
 		
 		/// <summary>
