@@ -147,20 +147,27 @@ namespace MRC
 			TextBox[] sensorBoxes = new TextBox[] {SensorBox_Temp, SensorBox_Height, SensorBox_GyroX, SensorBox_GyroY, SensorBox_GyroZ, SensorBox_AccX, SensorBox_AccY, SensorBox_AccZ};
 			System.IO.StreamReader reader = new System.IO.StreamReader(client.GetStream());
 			string line;
-			while ((line = reader.ReadLine()) != null)
+			try
 			{
-				string[] values = line.Split(';');
-				if (values.Length != sensorBoxes.Length)
+				while ((line = reader.ReadLine()) != null)
 				{
-					LogEntry.Add("Invalid sensor data: " + line);
-					continue;
+					string[] values = line.Split(';');
+					if (values.Length != sensorBoxes.Length)
+					{
+						LogEntry.Add("Invalid sensor data: " + line);
+						continue;
+					}
+					// The boxes belong to the window's thread, so they are written there.
+					Dispatcher.BeginInvoke(new Action(() =>
+					{
+						for (int i = 0; i < sensorBoxes.Length; i++)
+							sensorBoxes[i].Text = values[i];
+					}));
 				}
-				// The boxes belong to the window's thread, so they are written there.
-				Dispatcher.BeginInvoke(new Action(() =>
-				{
-					for (int i = 0; i < sensorBoxes.Length; i++)
-						sensorBoxes[i].Text = values[i];
-				}));
+			}
+			catch (System.IO.IOException)
+			{
+				// A link reset by MRC Control ends the readings as a close does.
 			}
 			client.Close();
 			LogEntry.Add("Connection to MRC Control closed.");
@@ -214,6 +221,7 @@ namespace MRC
 				disableButton(B_POS_LT_ON);
 			}
 			
+			deactivateButton(B_FL_SEQ_ACT);
 			enableButton(B_FL_SEQ_ACT);
 			// Once the engines are running, ENG_ON stays active and disabled. So it is re-enabled
 			// only when the engines are off.
@@ -222,6 +230,7 @@ namespace MRC
 				enableButton(B_ENG_ON);
 			}
 				
+			deactivateButton(B_MODE_SELECT);
 			disableButton(B_MODE_SELECT);
 			disableButton(B_HEIGHTp);
 			disableButton(B_HEIGHTm);
@@ -1112,6 +1121,7 @@ namespace MRC
 				deactivateButton(B_HOLD_POS);
 				enableButton(B_TRANS_MODE);
 				activateButton(B_TRANS_MODE);
+				deactivateButton(B_ROT_MODE);
 				enableButton(B_ROT_MODE);
 				enableButton(B_UP1);
 				enableButton(B_UP2);
