@@ -28,11 +28,18 @@ namespace MRCControl
 			StreamWriter writer = new StreamWriter(panel.GetStream());
 			writer.AutoFlush = true;
 			string? line;
-			while ((line = Console.ReadLine()) != null)
+			try
 			{
-				writer.WriteLine(line);
+				while ((line = Console.ReadLine()) != null)
+				{
+					writer.WriteLine(line);
+				}
+				writer.Close();
 			}
-			writer.Close();
+			catch (IOException)
+			{
+				// The panel has closed the connection, so nothing is left to send to.
+			}
 			panel.Close();
 		}
 	}
