@@ -17,16 +17,16 @@ namespace MRC
             this.MainInstance = MainInstance;
             // Shows the main window before both windows are positioned side by side.
             MainInstance.Visibility = Visibility.Visible;
-            int borderHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
-            int borderWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
+            int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+            int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
 
-            this.Top = borderHeight / 2d - (this.Height) / 2;
+            this.Top = screenHeight / 2d - (this.Height) / 2;
             // Shifts left by half the pair's combined width, so both windows centre together.
-            this.Left = borderWidth / 2d - (this.Width + MainInstance.Width) / 2;
+            this.Left = screenWidth / 2d - (this.Width + MainInstance.Width) / 2;
 
-            MainInstance.Top = borderHeight / 2d - (MainInstance.Height) / 2;
+            MainInstance.Top = screenHeight / 2d - (MainInstance.Height) / 2;
             // Main window starts where this one ends, plus its right border.
-            MainInstance.Left = borderWidth / 2d - (this.Width + MainInstance.Width + this.BorderThickness.Right / 1) / 2 + this.Width;
+            MainInstance.Left = screenWidth / 2d - (this.Width + MainInstance.Width + this.BorderThickness.Right / 1) / 2 + this.Width;
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
