@@ -26,7 +26,7 @@ namespace MRC
 
             MainInstance.Top = screenHeight / 2d - (MainInstance.Height) / 2;
             // Main window starts where this one ends, plus its right border.
-            MainInstance.Left = screenWidth / 2d - (this.Width + MainInstance.Width + this.BorderThickness.Right / 1) / 2 + this.Width;
+            MainInstance.Left = screenWidth / 2d - (this.Width + MainInstance.Width + this.BorderThickness.Right) / 2 + this.Width;
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
